@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Selmevex.Core.Component.UI.Interfaces.DataObjects.Menus;
 
 namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 {

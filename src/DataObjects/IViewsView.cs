@@ -1,5 +1,4 @@
 using System.Windows.Threading;
-using Selmevex.Core.Component.UI.Interfaces.ViewModels;
 
 namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using Selmevex.Core.Framework.Attributes;
 using Selmevex.Core.Framework.CommandSets;
 using Selmevex.Core.Framework.Documents;
-using Selmevex.Core.Framework.DocumentSchema;
 using Selmevex.Core.Framework.Utility;
 using Selmevex.Core.Framework.Utility.Extensions;
 using Key = System.Windows.Forms.Keys;

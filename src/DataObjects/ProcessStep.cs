@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Selmevex.Core.Framework.Utility;
-using Selmevex.Core.Framework.Utility.Logging;
 
 namespace Selmevex.Core.Component.UI.Interfaces.DataObjects;
 

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Selmevex.Core.Framework.Documents;
 using Selmevex.Core.Framework.Documents.Sequences;
-using Selmevex.Core.Framework.Documents.Views;
 using Selmevex.Core.Framework.Utility;
 using Selmevex.Core.Framework.Utility.Extensions;
 
