@@ -174,9 +174,8 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
         }
 
         /// <summary>
-        /// Several of these defaults are boxed as a type other than the row's. decimal gets a
-        /// double, and uint, long, ulong and short get an int, so a null assignment does not always
-        /// store the row's exact type.
+        /// Each default is boxed as the row's own type, so a null assignment stores a zero of that
+        /// type.
         /// </summary>
         private static object GetDefault(Type type)
         {
@@ -184,14 +183,14 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
             if (type == typeof (byte)) return (byte) 0;
             if (type == typeof (sbyte)) return (sbyte) 0;
             if (type == typeof (char)) return (char) 0;
-            if (type == typeof (decimal)) return 0.0d;
+            if (type == typeof (decimal)) return (decimal) 0;
             if (type == typeof (double)) return 0.0d;
             if (type == typeof (float)) return 0.0f;
             if (type == typeof (int)) return 0;
-            if (type == typeof (uint)) return 0;
-            if (type == typeof (long)) return 0;
-            if (type == typeof (ulong)) return 0;
-            if (type == typeof (short)) return 0;
+            if (type == typeof (uint)) return (uint) 0;
+            if (type == typeof (long)) return (long) 0;
+            if (type == typeof (ulong)) return (ulong) 0;
+            if (type == typeof (short)) return (short) 0;
             if (type == typeof (string)) return null; 
             return null;
         }

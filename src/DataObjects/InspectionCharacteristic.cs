@@ -463,9 +463,9 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
             {
                 BindingList<InspectionCharacteristic> inspectionPlan = InspectionPlanningViewModel.InspectionPlan;
                 int index = inspectionPlan.IndexOf(this);
-                // If this item is not in the plan, index is -1 and this returns the first item in
-                // the plan, unless the plan is empty.
-                if (index >= inspectionPlan.Count - 1)
+                // If this item is not in the plan, index is -1 and the result is null, as in
+                // Previous.
+                if (index < 0 || index >= inspectionPlan.Count - 1)
                     return null;
                 return inspectionPlan[index + 1];
             }
