@@ -210,7 +210,9 @@ public class KeyHandler : IKeyHandler
     private static Key ParseStringToKeyEnum(string key)
     {
         // Enum.Parse is case-sensitive and throws for names it does not recognise, so an unknown
-        // shortcut text aborts the whole add or update.
+        // shortcut text aborts the whole add or update. A single digit is the digit key (D0 to
+        // D9), since Enum.Parse would read it as a numeric value such as LButton.
+        if (key.Length == 1 && char.IsDigit(key[0])) key = "D" + key;
         return (Key)Enum.Parse(typeof(Key), key);
     }
 

@@ -233,7 +233,9 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
         private static Keys DecodeKeyString(string keyString)
         {
             // Enum.Parse is case-sensitive here and throws for unknown names, so a bad shortcut
-            // string fails the whole binding call.
+            // string fails the whole binding call. A single digit is the digit key (D0 to D9),
+            // since Enum.Parse would read it as a numeric value such as LButton.
+            if (keyString.Length == 1 && char.IsDigit(keyString[0])) keyString = "D" + keyString;
             var result = (Keys)Enum.Parse(typeof(Keys), keyString);
             return result;
         }

@@ -34,14 +34,17 @@ namespace Selmevex.Core.Component.UI.Interfaces.Tests
         {
             _handler.AddKeyShortcut(_view, "Ctrl+S or F3", Command("Save"));
             _handler.AddKeyShortcut(_view, "Esc", Command("Cancel"));
+            _handler.AddKeyShortcut(_view, "Ctrl+1", Command("FirstTab"));
 
             Assert.True(Press(_view, Keys.Control | Keys.S));
             Assert.True(Press(_view, Keys.F3));
             Assert.True(Press(_view, Keys.Escape));
             Assert.False(Press(_view, Keys.S));
+            Assert.True(Press(_view, Keys.Control | Keys.D1));
 
             _document.Verify(d => d.ExecuteCommand("Save"), Times.Exactly(2));
             _document.Verify(d => d.ExecuteCommand("Cancel"), Times.Once);
+            _document.Verify(d => d.ExecuteCommand("FirstTab"), Times.Once);
             _document.VerifyNoOtherCalls();
         }
 

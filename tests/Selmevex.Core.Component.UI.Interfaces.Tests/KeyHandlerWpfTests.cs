@@ -35,6 +35,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.Tests
         {
             var runs = 0;
             _handler.AddKeyShortcut("Ctrl+F or F3", () => runs++);
+            _handler.AddKeyShortcut("Ctrl+1", () => runs += 10);
             var e = new KeyEventArgs(Keys.Control | Keys.F);
 
             _handler.HandleKeys(new SelmevexViewId(Guid.NewGuid(), "3D"), e);
@@ -43,6 +44,9 @@ namespace Selmevex.Core.Component.UI.Interfaces.Tests
             Assert.Equal(0, runs);
             ProcessQueue();
             Assert.Equal(1, runs);
+            Assert.True(_handler.HandleKeys(Keys.Control | Keys.D1));
+            ProcessQueue();
+            Assert.Equal(11, runs);
         }
 
         [Fact]
