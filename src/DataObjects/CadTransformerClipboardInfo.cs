@@ -15,6 +15,8 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
         /// </summary>
         private readonly Dictionary<int, bool> components = new Dictionary<int, bool>();
 
+        // Subscribers are not part of the clipboard contents, so they are left out of serialization.
+        [field: NonSerialized]
         public event EventHandler<EventArgs> Modified;
 
         public IEnumerable<int> Occurrences

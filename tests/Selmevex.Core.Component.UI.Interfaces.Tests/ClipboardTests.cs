@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using Moq;
 using Selmevex.Core.Component.UI.Interfaces.DataObjects;
 using Selmevex.Core.Framework.Documents;
@@ -30,6 +32,23 @@ namespace Selmevex.Core.Component.UI.Interfaces.Tests
             Assert.Equal(new[] { 3 }, _clipboard.Occurrences.ToArray());
             Assert.Equal(ClipboardOperation.Cut, _clipboard.ClipboardOperationType);
             Assert.Equal(2, modified);
+        }
+
+        [Fact]
+        public void SerializesItsContentsWithoutTheModifiedSubscribers()
+        {
+            var modified = 0;
+            _clipboard.Modified += (s, e) => modified++;
+            _clipboard.AddToClipboard(ClipboardOperation.Cut, new[] { Occurrence(5) });
+            var formatter = new BinaryFormatter();
+            var stream = new MemoryStream();
+
+            formatter.Serialize(stream, _clipboard);
+            stream.Position = 0;
+            var copy = (CadTransformerClipboardInfo)formatter.Deserialize(stream);
+
+            Assert.Equal(new[] { 5 }, copy.Occurrences.ToArray());
+            Assert.Equal(ClipboardOperation.Cut, copy.ClipboardOperationType);
         }
 
         [Fact]
