@@ -302,7 +302,8 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 
 				this.renderViewValue = value;
 
-				renderViewValue.PropertyChanged += OnRendererPropertyChanged;
+				if (renderViewValue != null)
+					renderViewValue.PropertyChanged += OnRendererPropertyChanged;
 			}
 		}
 
@@ -468,12 +469,12 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 			get
 			{
 				// Reads as 0 while no direction is held, so bound fields show zero instead of
-				// failing.
+				// failing. A write then starts a new direction from zero.
 				return TempCameraDir?.X ?? 0;
 			}
 			set
 			{
-				TempCameraDir.X = value;
+				(TempCameraDir ??= new Vector3d()).X = value;
 			}
 		}
 		public double CameraDirY
@@ -484,7 +485,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 			}
 			set
 			{
-				TempCameraDir.Y = value;
+				(TempCameraDir ??= new Vector3d()).Y = value;
 			}
 		}
 		public double CameraDirZ
@@ -495,7 +496,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 			}
 			set
 			{
-				TempCameraDir.Z = value;
+				(TempCameraDir ??= new Vector3d()).Z = value;
 			}
 		}
 

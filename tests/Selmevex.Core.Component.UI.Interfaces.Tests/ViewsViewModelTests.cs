@@ -70,6 +70,15 @@ namespace Selmevex.Core.Component.UI.Interfaces.Tests
         }
 
         [Fact]
+        public void CameraDirEditWithNoDirectionHeldStartsOneFromZero()
+        {
+            _viewModel.CameraDirY = 2;
+
+            Assert.Equal(0, _viewModel.TempCameraDir.X);
+            Assert.Equal(2, _viewModel.TempCameraDir.Y);
+        }
+
+        [Fact]
         public void RendererChangesAreForwardedUntilTheRendererIsReplaced()
         {
             var senders = new System.Collections.Generic.List<object>();
