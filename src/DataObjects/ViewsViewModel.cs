@@ -14,92 +14,55 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 	/// View model for the saved-views panel. It holds the view list, the command slots the host
 	/// fills in, and the numeric camera fields that read from and write to the current renderer.
 	/// </summary>
-	public class ViewsViewModel : System.ComponentModel.INotifyPropertyChanged
+	public class ViewsViewModel : INotifyPropertyChanged
 	{
-		private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
-
 		private ViewItem selectedItem;
 		private bool commandExecuting;
-		private System.Action updateView;
-		private System.Action<ViewItem> clickedSelectedAction;
-		private System.Action<ViewItem,ViewItem> getReorderAction;
-		private System.Windows.Input.ICommand addCommand;
-		private System.Windows.Input.ICommand captureCommand;
-		private System.Windows.Input.ICommand deleteCommand;
-		private System.Windows.Input.ICommand setAsDefaultCommand;
-		private System.Windows.Input.ICommand invokeRenameViewCommand;
-		private System.Windows.Input.ICommand renameCommand;
-		private System.Windows.Input.ICommand goToCameraPositionCommand;
-		private System.Windows.Input.ICommand selectPlacedOccurrencesCommand;
-		private System.Windows.Input.ICommand selectHiddenOccurrencesCommand;
-		private System.Windows.Input.ICommand resetViewCommand;
-		private System.Windows.Input.ICommand showNumericCameraEditorCommand;
-		private System.Windows.Input.ICommand closeNumericCameraEditorCommand;
-		private System.Windows.Input.ICommand edit3DViewCommand;
-		private System.Windows.Input.ICommand addQueryToViewCommand;
-		private System.Windows.Input.ICommand removeQueryFromViewCommand;
+		private Action updateView;
+		private Action<ViewItem> clickedSelectedAction;
+		private Action<ViewItem,ViewItem> reorderAction;
+		private ICommand addCommand;
+		private ICommand captureCommand;
+		private ICommand deleteCommand;
+		private ICommand setAsDefaultCommand;
+		private ICommand invokeRenameViewCommand;
+		private ICommand renameCommand;
+		private ICommand goToCameraPositionCommand;
+		private ICommand selectPlacedOccurrencesCommand;
+		private ICommand selectHiddenOccurrencesCommand;
+		private ICommand resetViewCommand;
+		private ICommand showNumericCameraEditorCommand;
+		private ICommand closeNumericCameraEditorCommand;
+		private ICommand edit3DViewCommand;
+		private ICommand addQueryToViewCommand;
+		private ICommand removeQueryFromViewCommand;
 
-		private System.Action cleanupContextItemsAction;
+		private Action cleanupContextItemsAction;
 		private bool updating = false;
 
 		private ICoreRenderer renderViewValue;
-		private System.ComponentModel.PropertyChangedEventHandler RendererPropertyChangedEvent;
-		private System.EventHandler DocumentReplacedEvent;
-		private Selmevex.Core.Framework.Utility.Math.Vector3d tempCameraDir;
-		/// <summary>
-		/// Custom accessors make subscribing lock-free. If another thread changes the delegate list
-		/// between the read and the CompareExchange, the swap fails and the loop retries with the
-		/// newer list. This way no subscription is lost.
-		/// </summary>
-		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
-		{
-			add
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = PropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					// Delegate.Combine builds a new delegate and never mutates handler2. So the
-					// compare against the original reference is a valid change test.
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-			remove
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = PropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-		}
+		private Vector3d tempCameraDir;
+		public event PropertyChangedEventHandler PropertyChanged;
 
-		public System.Action Update
+		public Action Update
 		{
 			get { return updateView; }
 			set { updateView = value; }
 		}
 
-		public System.Action<ViewItem> ClickedSelected
+		public Action<ViewItem> ClickedSelected
 		{
 			get { return clickedSelectedAction; }
 			set { clickedSelectedAction = value; }
 		}
 
-		public System.Action<ViewItem,ViewItem> Reorder
+		public Action<ViewItem,ViewItem> Reorder
 		{
-			get { return getReorderAction; }
-			set { getReorderAction = value; }
+			get { return reorderAction; }
+			set { reorderAction = value; }
 		}
 
-		public System.ComponentModel.BindingList<ViewItem> ViewItems { get { return viewItems; } }
+		public BindingList<ViewItem> ViewItems { get { return viewItems; } }
 
 		/// <summary>
 		/// Gets/sets the currently selected view item.
@@ -124,7 +87,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'Add New View' command.
 		/// </summary>
-		public System.Windows.Input.ICommand AddCommand
+		public ICommand AddCommand
 		{
 			get { return addCommand; }
 			set { addCommand = value; }
@@ -133,7 +96,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets a command that captures a screenshot with the specified view item.
 		/// </summary>
-		public System.Windows.Input.ICommand CaptureCommand
+		public ICommand CaptureCommand
 		{
 			get { return captureCommand; }
 			set { captureCommand = value; }
@@ -142,7 +105,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'Delete View' command.
 		/// </summary>
-		public System.Windows.Input.ICommand DeleteCommand
+		public ICommand DeleteCommand
 		{
 			get { return deleteCommand; }
 			set { deleteCommand = value; }
@@ -151,7 +114,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'SetAsDefault View' command.
 		/// </summary>
-		public System.Windows.Input.ICommand SetAsDefaultCommand
+		public ICommand SetAsDefaultCommand
 		{
 			get { return setAsDefaultCommand; }
 			set { setAsDefaultCommand = value; }
@@ -160,7 +123,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'InvokeRenameView' command.
 		/// </summary>
-		public System.Windows.Input.ICommand InvokeRenameViewCommand
+		public ICommand InvokeRenameViewCommand
 		{
 			get { return invokeRenameViewCommand; }
 			set { invokeRenameViewCommand = value; }
@@ -169,7 +132,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'RenameView' command
 		/// </summary>
-		public System.Windows.Input.ICommand RenameCommand
+		public ICommand RenameCommand
 		{
 			get { return renameCommand; }
 			set { renameCommand = value; }
@@ -178,7 +141,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'GoToCameraPosition' command
 		/// </summary>
-		public System.Windows.Input.ICommand GoToCameraPositionCommand
+		public ICommand GoToCameraPositionCommand
 		{
 			get { return goToCameraPositionCommand; }
 			set { goToCameraPositionCommand = value; }
@@ -187,7 +150,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'Select Visible Occurrences' command.
 		/// </summary>
-		public System.Windows.Input.ICommand SelectPlacedOccurrencesCommand
+		public ICommand SelectPlacedOccurrencesCommand
 		{
 			get { return selectPlacedOccurrencesCommand; }
 			set { selectPlacedOccurrencesCommand = value; }
@@ -196,7 +159,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'Select Hidden Occurrences' command.
 		/// </summary>
-		public System.Windows.Input.ICommand SelectHiddenOccurrencesCommand
+		public ICommand SelectHiddenOccurrencesCommand
 		{
 			get { return selectHiddenOccurrencesCommand; }
 			set { selectHiddenOccurrencesCommand = value; }
@@ -205,19 +168,19 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'Reset View' command.
 		/// </summary>
-		public System.Windows.Input.ICommand ResetViewCommand
+		public ICommand ResetViewCommand
 		{
 			get { return resetViewCommand; }
 			set { resetViewCommand = value; }
 		}
 
-		public System.Windows.Input.ICommand ShowNumericCameraEditorCommand
+		public ICommand ShowNumericCameraEditorCommand
 		{ 
 			get { return showNumericCameraEditorCommand; }
 			set { showNumericCameraEditorCommand = value; }
 		}
 
-		public System.Windows.Input.ICommand CloseNumericCameraEditorCommand
+		public ICommand CloseNumericCameraEditorCommand
 		{
 			get { return closeNumericCameraEditorCommand; }
 			set { closeNumericCameraEditorCommand = value; }
@@ -226,7 +189,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'Edit 3D View' command.
 		/// </summary>
-		public System.Windows.Input.ICommand Edit3DViewCommand
+		public ICommand Edit3DViewCommand
 		{
 			get { return edit3DViewCommand; }
 			set { edit3DViewCommand = value; }
@@ -235,7 +198,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'Add Query to View' command
 		/// </summary>
-		public System.Windows.Input.ICommand AddQueryToViewCommand
+		public ICommand AddQueryToViewCommand
 		{
 			get { return addQueryToViewCommand; }
 			set { addQueryToViewCommand = value; }
@@ -244,7 +207,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Gets or sets the 'Remove Query from View' command
 		/// </summary>
-		public System.Windows.Input.ICommand RemoveQueryFromViewCommand
+		public ICommand RemoveQueryFromViewCommand
 		{
 			get { return removeQueryFromViewCommand; }
 			set { removeQueryFromViewCommand = value; }
@@ -266,7 +229,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		{
 			// The null-conditional invoke reads the field once. A concurrent unsubscribe cannot
 			// null it between the check and the call.
-			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 		}
 
 		/// <summary>
@@ -275,7 +238,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <value>
 		/// The cleaning context items action.
 		/// </value>
-		public System.Action CleanupContextItemsAction
+		public Action CleanupContextItemsAction
 		{
 			get { return cleanupContextItemsAction; }
 			set { cleanupContextItemsAction = value; }
@@ -307,33 +270,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 			}
 		}
 
-		public event System.ComponentModel.PropertyChangedEventHandler RendererPropertyChanged
-		{
-			add
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = RendererPropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref RendererPropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-			remove
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = RendererPropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref RendererPropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-		}
+		public event PropertyChangedEventHandler RendererPropertyChanged;
 
 		/// <summary>
 		/// Forwards the renderer's own sender and args unchanged. Listeners see the renderer as the
@@ -341,39 +278,10 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// </summary>
 		private void OnRendererPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			// Copied to a local so a concurrent remove cannot change the delegate between the null
-			// check and the invoke.
-			System.ComponentModel.PropertyChangedEventHandler handler = RendererPropertyChangedEvent;
-			handler?.Invoke(sender, e);
+			RendererPropertyChanged?.Invoke(sender, e);
 		}
 
-		public event System.EventHandler DocumentReplaced
-		{
-			add
-			{
-				System.EventHandler handler = DocumentReplacedEvent;
-				System.EventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.EventHandler value2 = (System.EventHandler)System.Delegate.Combine(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref DocumentReplacedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-			remove
-			{
-				System.EventHandler handler = DocumentReplacedEvent;
-				System.EventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.EventHandler value2 = (System.EventHandler)System.Delegate.Remove(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref DocumentReplacedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-		}
+		public event EventHandler DocumentReplaced;
 
 		/// <summary>
 		/// Allows external code to fire the DocumentReplaced event, letting all listeners know that
@@ -381,8 +289,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// </summary>
 		public void OnDocumentReplaced(object sender, EventArgs e)
 		{
-			System.EventHandler handler = DocumentReplacedEvent;
-			handler?.Invoke(sender, e);
+			DocumentReplaced?.Invoke(sender, e);
 		}
 
 		public ICameraSettings RendererCameraSettings
@@ -462,7 +369,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// Working direction edited by the CameraDir fields. It is held here and is not pushed to
 		/// the renderer by these setters.
 		/// </summary>
-		public Selmevex.Core.Framework.Utility.Math.Vector3d TempCameraDir { get => tempCameraDir; set => tempCameraDir = value; }
+		public Vector3d TempCameraDir { get => tempCameraDir; set => tempCameraDir = value; }
 
 		public double CameraDirX
 		{
@@ -591,23 +498,22 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// setters for the duration.
 		/// </summary>
 		public bool ReceivingCameraSettings { get => receivingCameraSettings; set => receivingCameraSettings = value; }
-		public System.ComponentModel.BindingList<AvailableViewQueryItem> AvailableViewQueries { get => availableViewQueries; }
+		public BindingList<AvailableViewQueryItem> AvailableViewQueries { get => availableViewQueries; }
 		private bool receivingCameraSettings;
 		/// <summary>
 		/// Readonly, so bindings may hold the same list instance for the model's whole life.
 		/// </summary>
-		private readonly System.ComponentModel.BindingList<ViewItem> viewItems = new System.ComponentModel.BindingList<ViewItem>();
-		private readonly System.ComponentModel.BindingList<AvailableViewQueryItem> availableViewQueries = new System.ComponentModel.BindingList<AvailableViewQueryItem>();
+		private readonly BindingList<ViewItem> viewItems = new BindingList<ViewItem>();
+		private readonly BindingList<AvailableViewQueryItem> availableViewQueries = new BindingList<AvailableViewQueryItem>();
 	}
 
 	/// <summary>
 	/// Represents an item in a drop list of available queries
 	/// </summary>
-	public class AvailableViewQueryItem : System.ComponentModel.INotifyPropertyChanged
+	public class AvailableViewQueryItem : INotifyPropertyChanged
 	{
 		private string name;
 		private readonly int id;
-		private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
 
 		public int Id
 		{
@@ -617,33 +523,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 			}
 		}
 
-		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
-		{
-			add
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = PropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-			remove
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = PropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-		}
+		public event PropertyChangedEventHandler PropertyChanged;
 
 		public AvailableViewQueryItem(int id, string name)
 		{
@@ -697,14 +577,14 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		}
 		private void RaisePropertyChanged(string propertyName)
 		{
-			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 		}
 	}
 
 	/// <summary>
 	/// Describes a view in the application
 	/// </summary>
-	public class ViewItem : System.ComponentModel.INotifyPropertyChanged
+	public class ViewItem : INotifyPropertyChanged
 	{
 		private readonly ViewsViewModel viewModel;
 		private string viewName;
@@ -712,19 +592,18 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		private bool isDirty;
 		private bool contextItem;
 		private bool renaming;
-		private readonly Selmevex.Core.Framework.Utility.ViewId viewId;
-		private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
+		private readonly ViewId viewId;
 		/// <summary>
 		/// Back-reference to the owning model, given once in the constructor.
 		/// </summary>
 		public ViewsViewModel ViewModel { get => viewModel; }
 
-		private readonly System.Collections.ObjectModel.ObservableCollection<ViewQueryItem> queryList = new ObservableCollection<ViewQueryItem>();
+		private readonly ObservableCollection<ViewQueryItem> queryList = new ObservableCollection<ViewQueryItem>();
 		/// <summary>
 		/// The constructor sets fields directly, so no change notifications fire for initial
 		/// values.
 		/// </summary>
-		public ViewItem(Selmevex.Core.Framework.Utility.ViewId viewId, string viewName, bool isDefault, bool isDirty, ViewsViewModel viewModel)
+		public ViewItem(ViewId viewId, string viewName, bool isDefault, bool isDirty, ViewsViewModel viewModel)
 		{
 			this.viewModel = viewModel;
 			this.isDefault = isDefault;
@@ -736,7 +615,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// <summary>
 		/// Read-only after construction. A view keeps its id across renames.
 		/// </summary>
-		public Selmevex.Core.Framework.Utility.ViewId ViewId
+		public ViewId ViewId
 		{
 			get
 			{ 
@@ -816,7 +695,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		/// Readonly collection. Its contents change in place, and ObservableCollection reports the
 		/// changes.
 		/// </summary>
-		public System.Collections.ObjectModel.ObservableCollection<ViewQueryItem> QueryList { get => queryList; }
+		public ObservableCollection<ViewQueryItem> QueryList { get => queryList; }
 
 		public bool IsRenaming {
 			get
@@ -843,74 +722,22 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 
 		private void RaisePropertyChanged(string propertyName)
 		{
-			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 		}
 
-		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
-		{
-			add
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = PropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-			remove
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = PropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-		}
+		public event PropertyChangedEventHandler PropertyChanged;
 	}
 
 	/// <summary>
 	/// Describes a query item in a view
 	/// </summary>
-	public class ViewQueryItem : System.ComponentModel.INotifyPropertyChanged
+	public class ViewQueryItem : INotifyPropertyChanged
 	{
 		private readonly ViewsViewModel viewModel;
 		private readonly ViewItem parent;
 		private int m_opacity;
 		private AvailableViewQueryItem queryItem;
-		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
-		{
-			add
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = PropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-			remove
-			{
-				System.ComponentModel.PropertyChangedEventHandler handler = PropertyChangedEvent;
-				System.ComponentModel.PropertyChangedEventHandler handler2;
-				do
-				{
-					handler2 = handler;
-					System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(handler2, value);
-					handler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, handler2);
-				}
-				while ((System.Object)handler != (System.Object)handler2);
-			}
-		}
+		public event PropertyChangedEventHandler PropertyChanged;
 
 		public ViewsViewModel ViewModel { get => viewModel; }
 		public ViewItem Parent { get => parent; }
@@ -964,15 +791,13 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 			}
 		}
 
-		private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
-
 		/// <summary>
 		/// CallerMemberName fills in the calling property's name. Renaming a property renames its
 		/// notification with no string to update.
 		/// </summary>
 		private void RaisePropertyChanged([CallerMemberName] string propertyName = null)
 		{
-			PropertyChangedEvent?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 		}
 	}
 }
