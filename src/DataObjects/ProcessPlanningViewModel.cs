@@ -26,7 +26,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		#region Properties
 
 		private string m_viewFilter;
-		private string m_label;
+		private string m_visibilityLabelText;
 		private bool m_canAssignAdditive;
 		private bool m_canAssignSubtractive;
 		/// <summary>
@@ -64,8 +64,8 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		private ICommand m_resetViewCommand;
 		private ICommand m_makeVisibleInSequenceCommand;
 		private ICommand m_makeHiddenInSequenceCommand;
-		private ICommand m_selectHighlightOccurrencesForFastenerAdded;
-		private ICommand m_selectHighlightOccurrencesForFastenerRemoved;
+		private ICommand m_highlightStepsWhereOccurrencesAreAddedOrRemovedCommand;
+		private ICommand m_selectOccurrencesNotInBuildoutCommand;
 		/// <summary>
 		/// Starts as empty rather than null, so bindings and string handling see a string from the
 		/// start.
@@ -96,7 +96,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 		private IScriptDocument m_commandContainer;
 		private AnimationSequenceFrameInfo m_selectedAnimationFrameInfo;
 		private readonly BindingList<LinkingText> m_orphanedStepAssignments = new BindingList<LinkingText>();
-		private bool m_isOrphanedStepAssingmentsEnabled;
+		private bool m_isOrphanedStepAssignmentsEnabled;
 		private Color m_selectedOccurrenceColor;
 
 		#endregion
@@ -155,11 +155,11 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 
 		public string VisibilityLabelText
 		{
-			get => m_label;
+			get => m_visibilityLabelText;
 			set
 			{
-				if (m_label == value) return;
-				m_label = value;
+				if (m_visibilityLabelText == value) return;
+				m_visibilityLabelText = value;
 				NotifyPropertyChanged(nameof(VisibilityLabelText));
 			}
 		}
@@ -304,14 +304,10 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 			get => m_fixAssignments;
 		}
 
-		/// <summary>
-		/// This property returns the field named for fastener-added highlighting, while
-		/// SelectOccurrencesNotInBuildoutCommand returns the field named for fastener-removed.
-		/// </summary>
 		public ICommand HighlightStepsWhereOccurrencesAreAddedOrRemovedCommand
 		{
-			set => m_selectHighlightOccurrencesForFastenerAdded = value;
-			get => m_selectHighlightOccurrencesForFastenerAdded;
+			set => m_highlightStepsWhereOccurrencesAreAddedOrRemovedCommand = value;
+			get => m_highlightStepsWhereOccurrencesAreAddedOrRemovedCommand;
 		}
 
 		public string TableText
@@ -426,8 +422,8 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 
 		public ICommand SelectOccurrencesNotInBuildoutCommand
 		{
-			set => m_selectHighlightOccurrencesForFastenerRemoved = value;
-			get => m_selectHighlightOccurrencesForFastenerRemoved;
+			set => m_selectOccurrencesNotInBuildoutCommand = value;
+			get => m_selectOccurrencesNotInBuildoutCommand;
 		}
 
 		public ICommand MoveAnimationUpCommand
@@ -581,12 +577,12 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 
 		public bool IsOrphanedStepAssignmentsEnabled
 		{
-			get => m_isOrphanedStepAssingmentsEnabled;
+			get => m_isOrphanedStepAssignmentsEnabled;
 			set
 			{
-				if (value != m_isOrphanedStepAssingmentsEnabled)
+				if (value != m_isOrphanedStepAssignmentsEnabled)
 				{
-					m_isOrphanedStepAssingmentsEnabled = value;
+					m_isOrphanedStepAssignmentsEnabled = value;
 					NotifyPropertyChanged(nameof(IsOrphanedStepAssignmentsEnabled));
 				}
 			}
