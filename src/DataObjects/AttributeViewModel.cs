@@ -13,10 +13,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
     public class AttributeViewModel : INotifyPropertyChanged
     {
         private readonly BindingList<string> _deleteAttributeActionTypes = new BindingList<string>();
-        /// <summary>
-        /// Although the field is named as a lookup, it holds the list shown as DeleteList.
-        /// </summary>
-        private readonly BindingList<DisplayedAttribute> _attributeNameLookup = new BindingList<DisplayedAttribute>();
+        private readonly BindingList<DisplayedAttribute> _deleteList = new BindingList<DisplayedAttribute>();
         private DisplayedAttribute _selectedAttribute;
         private string _selectedDeleteAttributesActionType;
         private string _editableAttributeName;
@@ -118,7 +115,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
         /// <summary>
         /// The list of attributes selected for deletion
         /// </summary>
-        public BindingList<DisplayedAttribute> DeleteList => _attributeNameLookup;
+        public BindingList<DisplayedAttribute> DeleteList => _deleteList;
         #region INotifyPropertyChanged Members
 
         public event PropertyChangedEventHandler PropertyChanged;
