@@ -25,11 +25,9 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
             DataObject startingDataObject = new DataObject();
             startingDataObject.SetFileDropList(files);
 
-            DragDropKeyStates keyState = new DragDropKeyStates();
-            keyState = DragDropKeyStates.LeftMouseButton;
+            DragDropKeyStates keyState = DragDropKeyStates.LeftMouseButton;
 
-            DragDropEffects allowedEffects = new DragDropEffects();
-            allowedEffects = DragDropEffects.Copy;
+            DragDropEffects allowedEffects = DragDropEffects.Copy;
 
             DependencyObject source = new DependencyObject();
             Point location = new Point();
@@ -37,14 +35,14 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
             // DragEventArgs has no public constructor, so its single non-public instance
             // constructor is invoked by reflection; this throws if the count of such constructors
             // is not exactly one.
-            var typeofdropevent = typeof(DragEventArgs)
+            var dragEventConstructor = typeof(DragEventArgs)
                 .GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance)
                 .Single();
 
             // The argument order must match that constructor's parameter order exactly, or Invoke
             // fails.
             object[] arguments = new object[] { startingDataObject, keyState, allowedEffects, source, location };
-            _dragEvent = (DragEventArgs)typeofdropevent.Invoke(arguments);
+            _dragEvent = (DragEventArgs)dragEventConstructor.Invoke(arguments);
 
             // Returning false lets the browser go on with its own drag handling.
             return false;

@@ -107,11 +107,10 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
             // TryParse, which fails, so null is rejected.
             if (newValue == "")
                 return;
-            decimal tmp;
             // Parsing uses the invariant culture, so "1.5" passes and "1,5" fails whatever the
             // user's locale is. Float style allows a sign, a decimal point and an exponent, such
             // as "-2.5e-3", but not thousands separators.
-            if (!decimal.TryParse(newValue, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out tmp))
+            if (!decimal.TryParse(newValue, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _))
             {
                 // Notifying before the throw makes a bound view read the old, still-stored value
                 // back, so the rejected text is replaced in the control.

@@ -236,8 +236,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
             // string fails the whole binding call. A single digit is the digit key (D0 to D9),
             // since Enum.Parse would read it as a numeric value such as LButton.
             if (keyString.Length == 1 && char.IsDigit(keyString[0])) keyString = "D" + keyString;
-            var result = (Keys)Enum.Parse(typeof(Keys), keyString);
-            return result;
+            return (Keys)Enum.Parse(typeof(Keys), keyString);
         }
 
         #endregion

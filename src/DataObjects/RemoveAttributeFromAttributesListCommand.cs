@@ -19,8 +19,7 @@ namespace Selmevex.Core.Component.UI.Interfaces.DataObjects
 
             // No handlers can be attached while the constructor is still running, so this raise
             // has no effect.
-            var tmp = CanExecuteChanged;
-            tmp?.Invoke(null, null);
+            CanExecuteChanged?.Invoke(null, null);
         }
 
         public void Execute(object parameter)
