@@ -40,9 +40,9 @@ public class KeyHandler : IKeyHandler
         {
             var dic = new Dictionary<Key, string>(pair.Value.Count);
 
-            foreach (var bindings in pair.Value)
+            foreach (var binding in pair.Value)
             {
-                dic.Add(bindings.Key, bindings.Value);
+                dic.Add(binding.Key, binding.Value);
             }
 
             _viewIdToKeyBindingsMap.Add(pair.Key, dic);
